@@ -512,6 +512,12 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
 
             //To populate state dropdown according to the selected country code.
             PopulateDropdownList(ddlState, CacheManager.GetStateMasterForVTSFromCache(str_Country), "sStateDesc", "sStateCode", null);
+            // The placeholder goes in before the count check, so it always sits at index 0
+            // with value "-1".
+            ListItem defaultitemStateType = new ListItem();
+            defaultitemStateType.Value = "-1";
+            defaultitemStateType.Text = "-- Select State --";
+            ddlState.Items.Insert(0, defaultitemStateType);
             ListItem defaultitemCityType;
 
             // Only the "-1" placeholder reloads the city list from the cache with that key. Any
@@ -554,18 +560,10 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
                 txtOtherState.Visible = false;
                 txtOtherCity.Visible = false;
             }
-
-            // The placeholder goes in last, after the count check, so it always sits at index 0
-            // with value "-1".
-            ListItem defaultitemStateType = new ListItem();
-            defaultitemStateType.Value = "-1";
-            defaultitemStateType.Text = "-- Select State --";
-            ddlState.Items.Insert(0, defaultitemStateType);
         }
         catch (Exception err)
         {
-            // Errors from this handler are logged under the state handler's name.
-            ErrorLog.WriteLog("UserDetailsUC.ascx.cx", "ddlState_SelectedIndexChanged", FT.GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, err);
+            ErrorLog.WriteLog("UserDetailsUC.ascx.cx", "ddlCountry_SelectedIndexChanged", FT.GenericBL.GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, err);
         }
     }
 }
