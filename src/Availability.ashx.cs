@@ -18,7 +18,7 @@ public class Availability : IHttpHandler
         {
             objResponse = User.CheckNewUserRegsMobileNoAvailability(mobileNo.Trim());
         }
-        else if (string.IsNullOrEmpty(userId) || userId.Trim().Length == 0)
+        else if (string.IsNullOrWhiteSpace(userId))
         {
             objResponse = new GenericResponse();
             objResponse.Messages.Add(MsgManager.GetMsgCodeValue("WAVTS3"));

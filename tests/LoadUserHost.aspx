@@ -10,6 +10,10 @@
                 AddressLine1 = "12 MG Road", State = "MH", City = "PNQ", EMailId = "H4sIAAAAAAAAA0sszkh0SK1IzC3ISdVLzs8FAPc9TO0QAAAA", MobileNo = "H4sIAAAAAAAAA7O0tLAwNzczMzUFALl/ADMKAAAA" });
         }
     }
+
+    protected void btnGetDob_Click(object sender, EventArgs e) { lblDob.Text = ucUserDetails.getDob(); }
+
+    protected void btnClearDob_Click(object sender, EventArgs e) { ucUserDetails.clearDob(); }
 </script>
 <html>
 <body>
@@ -22,7 +26,3 @@
     </form>
 </body>
 </html>
-<script runat="server">
-    protected void btnGetDob_Click(object sender, EventArgs e) { lblDob.Text = ucUserDetails.getDob(); }
-    protected void btnClearDob_Click(object sender, EventArgs e) { ucUserDetails.clearDob(); }
-</script>
