@@ -230,12 +230,12 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
             // The country, state and city lists are filled only on the first load. On postbacks
             // they come back from view state, so the selections made by the user are kept.
             PopulateDropdownList(ddlCountry, CacheManager.GetCountryMasterForVTSFromCache(), "sCountryDesc", "sCountryCode", null);
-            ListItem defaultitemAssetType = new ListItem();
-            defaultitemAssetType.Value = "-1";
-            defaultitemAssetType.Text = "-- Select Country --";
+            ListItem defaultitemCountryType = new ListItem();
+            defaultitemCountryType.Value = "-1";
+            defaultitemCountryType.Text = "-- Select Country --";
             // The placeholder uses value "-1". The country and state change handlers test for or
             // rely on this value.
-            ddlCountry.Items.Insert(0, defaultitemAssetType);
+            ddlCountry.Items.Insert(0, defaultitemCountryType);
 
             PopulateDropdownList(ddlState, CacheManager.GetStateMasterForVTSFromCache(), "sStateDesc", "sStateCode", null);
             ListItem defaultitemStateType = new ListItem();
