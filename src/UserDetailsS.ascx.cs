@@ -304,7 +304,7 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
 
             if (string.IsNullOrEmpty(txtUserId.Text.Trim()))
             {
-                lblAvailability.Text = Convert.ToString(MsgManager.GetMsgCodeValue("WAVTS3"));
+                lblAvailability.Text = MsgManager.GetMsgCodeValue("WAVTS3");
                 lblAvailability.Style.Add("color", "#c60303");
             }
             else
@@ -315,7 +315,7 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
 
                 // The response is expected to carry at least one message. The text comes from the
                 // business layer whether the ID is free or taken.
-                lblAvailability.Text = Convert.ToString(objCheckAvailabilityResponse.Messages[0]);
+                lblAvailability.Text = objCheckAvailabilityResponse.Messages[0];
 
                 // A false status is shown in red and a true status in blue. The else-if is only
                 // reached when the status is true.
@@ -484,7 +484,7 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
         try
         {
             // The selected state code filters the cities. The "-1" placeholder is passed on as-is.
-            string str_State = ddlState.SelectedValue.ToString();
+            string str_State = ddlState.SelectedValue;
             // The city list is emptied before rebinding, so cities from the previous state do not
             // remain.
             ddlCity.Items.Clear();
@@ -504,7 +504,7 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
         try
         {
             // The selected country code filters the states. "-1" means no country has been chosen.
-            string str_Country = ddlCountry.SelectedValue.ToString();
+            string str_Country = ddlCountry.SelectedValue;
 
             //To clear the items stored in drop downs
             ddlState.Items.Clear();
