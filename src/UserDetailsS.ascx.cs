@@ -443,14 +443,7 @@ public partial class UserControls_UserDetailsS : System.Web.UI.UserControl
             // If liFirstItem is null, no leading item is added, and every caller here inserts its
             // own placeholder afterwards.
             ddlTarget.DataSource = dtSource;
-             if (strTextFieldName == "DPIdName")
-            {
-                ddlTarget.DataTextField = strTextFieldName;
-            }
-            else
-            {
-                ddlTarget.DataTextField = strTextFieldName;
-            }
+            ddlTarget.DataTextField = strTextFieldName;
             ddlTarget.DataValueField = strValueFieldName;
             ddlTarget.DataBind();
 
